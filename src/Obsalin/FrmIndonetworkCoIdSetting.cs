@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using Sunny.UI;
+using Obsalin;
+
+namespace Obsalin
+{
+    public partial class FrmIndonetworkCoIdSetting : UIEditForm
+    {
+    }
+
+}
