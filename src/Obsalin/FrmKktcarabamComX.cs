@@ -93,12 +93,18 @@ namespace Obsalin
                         bool isNew = !Session.ListIds.Contains(lead.Id);
                         lock (Session)
                         {
-                            if (isNew) Session.Results.Add(lead);
-                            else Session.Results[Session.Results.FindIndex(r => r.Id == lead.Id)] = lead;
+                            if (isNew)
+                            {
+                                Session.ListIds.Add(lead.Id);
+                                Session.Results.Add(lead);
+                                Session.JmlInsert++;
+                            }
+                            else
+                            {
+                                Session.Results[Session.Results.FindIndex(r => r.Id == lead.Id)] = lead;
+                                Session.JmlUpdate++;
+                            }
                         }
-                        if (isNew) Session.ListIds.Add(lead.Id);
-                        if (isNew) Session.JmlInsert++;
-                        else Session.JmlUpdate++;
                         AddLog((isNew ? "Inserted " : "Updated ") + lead.Name);
                     }
                     AddLog("Done");
