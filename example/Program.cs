@@ -1,7 +1,6 @@
 /*
- * The host's part and no more: a main window, handed to the plug-in as frmMenu, that creates an
- * Account and the AppPlugin for it, shows the plug-in's window and calls its IPlugin2 methods.
- * Usage: mono Example.exe [code] [id]
+ * Stand-in for the host: a main window, handed to the plug-in as frmMenu, that shows the
+ * AppPlugin's window and calls its IPlugin2 methods. Usage: mono Example.exe [code] [id]
  */
 using System;
 using System.Windows.Forms;

@@ -59,13 +59,15 @@ namespace Tests
         {
             AppSession session = NewSession();
             using (var dialog = Open(session))
+            using (var timer = new Timer { Interval = 200, Enabled = true })
             {
+                timer.Tick += (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close();
+                Find<TextBox>(dialog, "Username").Text = "budi";
                 Find<TextBox>(dialog, "IntervalListMin").Text = "abc";
-                Find<TextBox>(dialog, "IntervalDetailMax").Text = "9";
                 Find<Button>(dialog, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
             }
-            Assert.Equal(2, session.Cfg.IntervalListMin);
-            Assert.Equal(5, session.Cfg.IntervalDetailMax);
+            Assert.Equal("sari", session.Cfg.Username);
         }
 
         [Fact]

@@ -268,6 +268,7 @@ namespace Obsalin
 				if(StringHelper.Right(FilterUrls.Text, 1) == "靝") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length-1);
 
 				step = 3;
+				foreach(var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
 				Session.Cfg.Username = Username.Text;
 				Session.Cfg.Password = Password.Text.EncryptRSA("");
 				Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
@@ -280,7 +281,7 @@ namespace Obsalin
 				Session.Cfg.FilterUrls = FilterUrls.Text;
 				Session.LastUpdate = DateTime.Now;
 			}
-			catch(Exception ex) { App.Debug(string.Format("Error at step {0} : {1}", step, ex.Message), "뵭뵊뵂뵋"); }
+			catch(Exception ex) { App.Debug(string.Format("Error at step {0} : {1}", step, ex.Message), "뵭뵊뵂뵋"); DialogResult = DialogResult.None; MessageBox.Show(this, ex.Message, Text); }
 		}
 
 		private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
