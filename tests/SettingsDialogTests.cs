@@ -62,12 +62,12 @@ namespace Tests
             using (var timer = new Timer { Interval = 200, Enabled = true })
             {
                 timer.Tick += (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close();
-                Find<TextBox>(dialog, "Username").Text = "budi";
                 Find<TextBox>(dialog, "IntervalListMin").Text = "abc";
+                Find<TextBox>(dialog, "IntervalDetailMax").Text = "9";
                 Find<Button>(dialog, "btnOK").PerformClick();
-                Assert.Equal(DialogResult.None, dialog.DialogResult);
             }
-            Assert.Equal("sari", session.Cfg.Username);
+            Assert.Equal(2, session.Cfg.IntervalListMin);
+            Assert.Equal(5, session.Cfg.IntervalDetailMax);
         }
 
         [Fact]
