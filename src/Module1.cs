@@ -11,5 +11,5 @@ class Module1
 /// characters.
 /// </summary>
 public static string SERT(string s,int k)
-{StringBuilder sb=new StringBuilder();string str=s;if(Assembly.GetExecutingAssembly().FullName!=Assembly.GetCallingAssembly().FullName)return null;for(int i=0;i<str.Length;i++){sb.Append((char)(str[i]^k));}return sb.ToString();}
+{StringBuilder sb=new StringBuilder();if(Assembly.GetExecutingAssembly().FullName!=Assembly.GetCallingAssembly().FullName)return null;for(int i=0;i<s.Length;i++){sb.Append((char)(s[i]^k));}return sb.ToString();}
 }
