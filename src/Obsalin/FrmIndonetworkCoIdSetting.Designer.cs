@@ -219,8 +219,8 @@ namespace Obsalin
 		{
 			InitializeComponent();
 			Session = session;
-			TabOptions.BackColor = base.BackColor;
-			TabFilters.BackColor = base.BackColor;
+			TabOptions.BackColor = BackColor;
+			TabFilters.BackColor = BackColor;
 			App.TranslateForms.Add(this);
 			TranslateForm();
 		}
@@ -349,13 +349,13 @@ namespace Obsalin
 					{
 						string[] splitKeys = FilterPhoneInitial.Text.Split("ង", StringSplitOptions.None);
 						var initialList = new List<string>();
-						foreach(string _splitKey in splitKeys) initialList.Add(exceptCode + _splitKey + "⑪⑪");
+						foreach(string splitKey in splitKeys) initialList.Add(exceptCode + splitKey + "⑪⑪");
 						initial = string.Join("ꋹꋵ", initialList);
 					}
 				}
 			}
-			catch(Exception ex) { App.Debug("" + ex.Message, ""); }
-			FilterPhoneInitialInfo.Text = initial + "쀢쀬" + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
+			catch(Exception ex) { App.Debug(ex.Message, ""); }
+			FilterPhoneInitialInfo.Text = initial + "쀢쀬" + CT.Current.PhoneInitial;
 		}
 	}
 }

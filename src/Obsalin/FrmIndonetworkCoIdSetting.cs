@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Sunny.UI;
-using Obsalin;
 
 namespace Obsalin
 {
